@@ -1,0 +1,21 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.SceneManagement;
+
+public class SplashScript : MonoBehaviour {
+
+	public GameObject companyLogo;
+
+	void Start () {
+		companyLogo.GetComponent<Animator> ().enabled = true;
+		StartCoroutine (GoToMainScene ());
+	}
+
+	IEnumerator GoToMainScene(){
+		// Gives the logo animation 2.5 seconds before build index 1 loads in the background.
+		float time = 2.5f;
+		yield return new WaitForSeconds (time);
+
+		SceneManager.LoadSceneAsync (1);
+	}
+}
