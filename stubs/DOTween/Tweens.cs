@@ -101,14 +101,15 @@ namespace DG.Tweening
 			return tween;
 		}
 
+		// The end value itself once the tween is through.
 		static float Lerp (float from, float to, float t)
 		{
-			return from + (to - from) * t;
+			return t < 1 ? from + (to - from) * t : to;
 		}
 
 		static Vector3 Lerp (Vector3 from, Vector3 to, float t)
 		{
-			return from + (to - from) * t;
+			return t < 1 ? from + (to - from) * t : to;
 		}
 
 		// numJumps arcs of jumpPower height on the way from the start to the end.
