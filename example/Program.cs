@@ -83,7 +83,6 @@ static class Program
 		GameObject buttonObject = scene.blenderButton;
 		scene.blenderOnOffButton (offSymbol);
 		Scenes.RunUntil (() => scene.blenderButton == null);
-		Scenes.Run (0.1f);
 		Console.WriteLine ("blender off; cap at {0} (parent {1}); button shown: {2}; ingredient layers shown: {3}", cap.position,
 			cap.parent == null ? "none" : cap.parent.name, buttonObject.activeSelf, Enumerable.Range (0, blender.transform.childCount)
 			.Select (blender.transform.GetChild).Count (child => child.gameObject.activeSelf && Scenes.Ingredients.Contains (child.name)));
