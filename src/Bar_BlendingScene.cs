@@ -152,11 +152,11 @@ public class Bar_BlendingScene : MonoBehaviour
             // null, and finally the pour is allowed once.
             if (arrayOfItemsToDrag.Count != 0)
             {
-                for (int i = 0; i < arrayOfItemsToDrag.Count; i++)
+                for (int i = arrayOfItemsToDrag.Count - 1; i >= 0; i--)
                 {
                     GameObject item = arrayOfItemsToDrag[i];
-                    // The loop does not break, so if sprites overlap, the last item in the list
-                    // under the touch point is the one picked.
+                    // The loop runs from the end and stops at the first hit, so if sprites
+                    // overlap, the last item in the list under the touch point is the only one picked.
                     if (item.GetComponent<SpriteRenderer>().bounds.Contains(location))
                     {
                         SoundManager.instance.PlayEffect(SoundManager.instance.buttonClick);
@@ -209,9 +209,10 @@ public class Bar_BlendingScene : MonoBehaviour
                         indicator.transform.position = new Vector3(0.0f, 0.602f, 0);
                         indicator.transform.rotation = Quaternion.Euler(new Vector3(0, 0, 130));
 
-                        // SetLoops(-1) repeats forever until DOPause is called when the indicator
+                        // SetLoops(-1) repeats forever until DOKill is called when the indicator
                         // is hidden.
                         indicator.transform.DOMove(new Vector3(0.0f, 0.937f, 0), 0.5f).SetLoops(-1);
+                        break;
                     }
                 }
             }
@@ -295,7 +296,7 @@ public class Bar_BlendingScene : MonoBehaviour
                 {
                     //sıçrama efekti
                     indicator.SetActive(false);
-                    indicator.transform.DOPause();
+                    indicator.transform.DOKill();
 
                     hitPS.transform.position = selectedItem.transform.position;
                     hitPS.Play();
@@ -465,7 +466,7 @@ public class Bar_BlendingScene : MonoBehaviour
                 {
                     //sıçrama efekti
                     indicator.SetActive(false);
-                    indicator.transform.DOPause();
+                    indicator.transform.DOKill();
 
                     hitPS.transform.position = selectedItem.transform.position;
                     hitPS.Play();
@@ -494,7 +495,7 @@ public class Bar_BlendingScene : MonoBehaviour
                 {
                     //sıçrama efekti
                     indicator.SetActive(false);
-                    indicator.transform.DOPause();
+                    indicator.transform.DOKill();
 
                     // Set before the tweens so the pour cannot start twice.
                     blenderPouringDone = true;
@@ -570,7 +571,7 @@ public class Bar_BlendingScene : MonoBehaviour
             stop = false;
 
             indicator.SetActive(false);
-            indicator.transform.DOPause();
+            indicator.transform.DOKill();
         }
     }
 

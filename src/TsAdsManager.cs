@@ -95,10 +95,13 @@ public class TsAdsManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Makes a new interstitial on each call. Call it again after showing one so the next ad is
-	/// loading.
+	/// Makes a new interstitial on each call, destroying the one before. Call it again after showing
+	/// one so the next ad is loading.
 	/// </summary>
 	public static void InitializeAdmobInterstitial(){
+		if (interstitial != null) {
+			interstitial.Destroy ();
+		}
 		interstitial = new InterstitialAd (AMInterstitialLoc);
 		interstitial.LoadAd (createAdRequest());
 	}

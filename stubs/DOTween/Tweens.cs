@@ -13,7 +13,6 @@ namespace DG.Tweening
 		internal float duration;
 		internal Action begin;
 		internal Action<float> apply;
-		internal bool paused;
 		float delay, elapsed;
 		int loops = 1;
 		bool begun;
@@ -41,8 +40,6 @@ namespace DG.Tweening
 		// Moves one frame on. Returns true once the tween has ended.
 		internal bool Advance (float deltaTime)
 		{
-			if (paused)
-				return false;
 			if (delay > 0) {
 				delay -= deltaTime;
 				return false;
@@ -175,10 +172,10 @@ namespace DG.Tweening
 				target.rotation = Quaternion.Euler (t < 1 ? s + strength * (float)Math.Sin (2 * Math.PI * vibrato * t) : s));
 		}
 
-		public static void DOPause (this Transform target)
+		// Drops the target's tweens without finishing them.
+		public static void DOKill (this Transform target)
 		{
-			foreach (Tween tween in TweenRunner.Tweens.Where (tween => tween.target == target))
-				tween.paused = true;
+			TweenRunner.Tweens.RemoveAll (tween => tween.target == target);
 		}
 	}
 }

@@ -88,6 +88,11 @@ namespace GoogleMobileAds.Api
 		{
 			Console.WriteLine ("admob interstitial: show " + adUnitId);
 		}
+
+		public void Destroy ()
+		{
+			Console.WriteLine ("admob interstitial: destroy " + adUnitId);
+		}
 	}
 }
 
