@@ -156,7 +156,8 @@ public class Bar_BlendingScene : MonoBehaviour
                 {
                     GameObject item = arrayOfItemsToDrag[i];
                     // The loop runs from the end and stops at the first hit, so if sprites
-                    // overlap, the last item in the list under the touch point is the only one picked.
+                    // overlap, the last item in the list under the touch point is the only one
+                    // picked.
                     if (item.GetComponent<SpriteRenderer>().bounds.Contains(location))
                     {
                         SoundManager.instance.PlayEffect(SoundManager.instance.buttonClick);
