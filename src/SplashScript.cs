@@ -13,8 +13,7 @@ public class SplashScript : MonoBehaviour {
 
 	IEnumerator GoToMainScene(){
 		// Gives the logo animation 2.5 seconds before build index 1 loads in the background.
-		float time = 2.5f;
-		yield return new WaitForSeconds (time);
+		yield return new WaitForSeconds (2.5f);
 
 		SceneManager.LoadSceneAsync (1);
 	}

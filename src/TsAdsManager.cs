@@ -131,21 +131,14 @@ public class TsAdsManager : MonoBehaviour {
 	}
 		
 	public void InitializeUnityAds(){
-		string AppUnityID = null;
 		// The Android Unity ID is used on every platform. Setup is skipped where Unity Ads is
 		// unsupported.
-		AppUnityID = AndroidUnityIDLoc;
-		
 		if (Advertisement.isSupported) { 
-			Advertisement.Initialize(AppUnityID);
+			Advertisement.Initialize(AndroidUnityIDLoc);
 		}
 	}
 
 	public static void ShowUnityAd(){
-		string AppUnityID = null;
-
-		AppUnityID = AndroidUnityIDLoc;
-
 		// Falls back to the AdMob interstitial when no Unity ad is ready.
 		if (Advertisement.IsReady()) {
 			Advertisement.Show ();
