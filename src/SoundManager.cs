@@ -22,17 +22,17 @@ public class SoundManager : MonoBehaviour {
 	/// <summary>
 	/// PlayOneShot layers over any clip already playing on the same source.
 	/// </summary>
-	public void PlayEffect(AudioClip x){
-		effectSource.PlayOneShot (x);
+	public void PlayEffect(AudioClip clip){
+		effectSource.PlayOneShot (clip);
 	}
 
-	public void PlayLoop(AudioClip x){
+	public void PlayLoop(AudioClip clip){
 		// Setting a new clip replaces whatever loop was playing.
-		effectSource.clip = x;
+		effectSource.clip = clip;
 		effectSource.Play ();
 	}
 
-	public void StopLoop(AudioClip x){
+	public void StopLoop(AudioClip clip){
 		// Stops the source and clears its clip, whichever clip was passed in.
 		effectSource.Stop ();
 		effectSource.clip = null;
