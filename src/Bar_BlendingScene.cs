@@ -306,145 +306,145 @@ public class Bar_BlendingScene : MonoBehaviour
                     // Detached so the tweens below move the item in world space, free of any
                     // parent.
                     selectedItem.transform.parent = null;
-                    GameObject temp = selectedItem;
+                    GameObject droppedItem = selectedItem;
                     selectedItem = null;
 
                     // Removing the item ends its part in the first phase. When the list is empty,
                     // touches move on to the cap.
-                    arrayOfItemsToDrag.Remove(temp);
+                    arrayOfItemsToDrag.Remove(droppedItem);
 
                     // fromPos is the pouring pose above the blender, and toRot is the tilt for
                     // that pour. A name that matches none of these branches keeps the zero values.
                     Vector3 fromPos = new Vector3(0, 0, 0);
                     Vector3 toRot = new Vector3(0, 0, 0);
-                    if(temp.name == "ChocolatePan")
+                    if(droppedItem.name == "ChocolatePan")
                     {
                         fromPos = new Vector3(2.24f, 1.67f, 0);
                         toRot = new Vector3(0, 0, 24.57f);
                     }
-                    else if (temp.name == "StrawBerryBowl" || temp.name == "IceBowl")
+                    else if (droppedItem.name == "StrawBerryBowl" || droppedItem.name == "IceBowl")
                     {
                         fromPos = new Vector3(1.07f, 1.12f, 0);
                         toRot = new Vector3(0, 0, 24.57f);
                     }
-                    else if (temp.name == "ChocolateBowl")
+                    else if (droppedItem.name == "ChocolateBowl")
                     {
                         fromPos = new Vector3(1.07f, 1.12f, 0);
                         toRot = new Vector3(0, 0, 24.57f);
                     }
-                    else if (temp.name == "IceBowl")
+                    else if (droppedItem.name == "IceBowl")
                     {
                         fromPos = new Vector3(1.07f, 1.12f, 0);
                         toRot = new Vector3(0, 0, 24.57f);
                     }
-                    else if (temp.name == "Milk")
+                    else if (droppedItem.name == "Milk")
                     {
                         fromPos = new Vector3(1.52f, 1.44f, 0);
                         toRot = new Vector3(0, 0, 94.67f);
                     }
-                    else if (temp.name == "Sugar")
+                    else if (droppedItem.name == "Sugar")
                     {
                         fromPos = new Vector3(0.008f, 1.12f, 0);
                         toRot = new Vector3(0, 0, 157.2f);
                     }
-                    else if (temp.name == "AppleBowl")
+                    else if (droppedItem.name == "AppleBowl")
                     {
                         fromPos = new Vector3(1.07f, 1.12f, 0);
                         toRot = new Vector3(0, 0, 24.57f);
                     }
-                    else if (temp.name == "BananaBowl" || temp.name == "MintBowl")
+                    else if (droppedItem.name == "BananaBowl" || droppedItem.name == "MintBowl")
                     {
                         fromPos = new Vector3(1.07f, 1.12f, 0);
                         toRot = new Vector3(0, 0, 24.57f);
                     }
 
-                    temp.transform.DORotate(toRot, 1.0f);
-                    temp.transform.DOJump(fromPos, 1.0f, 1, 1.0f).OnComplete(()=> {
+                    droppedItem.transform.DORotate(toRot, 1.0f);
+                    droppedItem.transform.DOJump(fromPos, 1.0f, 1, 1.0f).OnComplete(()=> {
 
-                        if(temp.name == "ChocolatePan" || temp.name == "Milk")
+                        if(droppedItem.name == "ChocolatePan" || droppedItem.name == "Milk")
                         {
                             SoundManager.instance.PlayLoop(pouringSound);
                         }
-                        else if(temp.name == "IceBowl")
+                        else if(droppedItem.name == "IceBowl")
                         {
                             SoundManager.instance.PlayLoop(iceCubeSound);
                         }
 
                         // Every draggable ingredient must have a PouringPS child, or Find returns
                         // null here.
-                        temp.transform.Find("PouringPS").GetComponent<ParticleSystem>().Play();
+                        droppedItem.transform.Find("PouringPS").GetComponent<ParticleSystem>().Play();
 
                         Vector3 backPos = new Vector3(0, 0, 0);
 
                         //Starberry bowl, chocolate can içi boşalıyor
-                        if (temp.name == "ChocolatePan")
+                        if (droppedItem.name == "ChocolatePan")
                         {
                             backPos = new Vector3(3.86f, -1.35f, 0);
 
-                            temp.transform.Find("MeltedChocolate").DOScale(0.0f, 4.0f);
+                            droppedItem.transform.Find("MeltedChocolate").DOScale(0.0f, 4.0f);
                             blenderFillingEffect = true;
                         }
-                        else if (temp.name == "StrawBerryBowl" || temp.name == "IceBowl")
+                        else if (droppedItem.name == "StrawBerryBowl" || droppedItem.name == "IceBowl")
                         {
                             backPos = new Vector3(3.09f, -0.56f, 0);
 
                             // These blender children named like the ingredient grow in from a zero
                             // Y scale over the same 4 seconds the pour lasts.
-                            blender.transform.Find(temp.name).transform.DOScaleY(1, 4.0f);
-                            blender.transform.Find(temp.name).transform.DOLocalMoveY(0.182f, 4.0f).OnComplete(()=> {
+                            blender.transform.Find(droppedItem.name).transform.DOScaleY(1, 4.0f);
+                            blender.transform.Find(droppedItem.name).transform.DOLocalMoveY(0.182f, 4.0f).OnComplete(()=> {
 
-                                if(temp.name == "IceBowl")
+                                if(droppedItem.name == "IceBowl")
                                 {
                                     SoundManager.instance.StopLoop(iceCubeSound);
                                 }
 
                             });
                         }
-                        else if (temp.name == "ChocolateBowl")
+                        else if (droppedItem.name == "ChocolateBowl")
                         {
                             backPos = new Vector3(3.09f, -0.56f, 0);
 
-                            blender.transform.Find(temp.name).transform.DOScaleY(1, 4.0f);
-                            blender.transform.Find(temp.name).transform.DOLocalMoveY(0.182f, 4.0f);
+                            blender.transform.Find(droppedItem.name).transform.DOScaleY(1, 4.0f);
+                            blender.transform.Find(droppedItem.name).transform.DOLocalMoveY(0.182f, 4.0f);
                         }
                         //Milk box, Sugar box ı boşalıyor
-                        else if (temp.name == "Milk")
+                        else if (droppedItem.name == "Milk")
                         {
                             backPos = new Vector3(2.61f, -0.45f, 0);
 
-                            blender.transform.Find(temp.name).transform.DOScaleX(1.62f, 4.0f);
-                            blender.transform.Find(temp.name).transform.DOScaleY(0.7250751f, 4.0f);
+                            blender.transform.Find(droppedItem.name).transform.DOScaleX(1.62f, 4.0f);
+                            blender.transform.Find(droppedItem.name).transform.DOScaleY(0.7250751f, 4.0f);
                         }
-                        else if(temp.name == "Sugar")
+                        else if(droppedItem.name == "Sugar")
                         {
                             backPos = new Vector3(3.09f, -0.56f, 0);
                         }
                         //Apple bowl, banana bowl, mint bowl
-                        else if(temp.name == "AppleBowl")
+                        else if(droppedItem.name == "AppleBowl")
                         {
                             backPos = new Vector3(3.09f, -0.56f, 0);
 
-                            blender.transform.Find(temp.name).transform.DOScaleY(1, 4.0f);
-                            blender.transform.Find(temp.name).transform.DOLocalMoveY(0.182f, 4.0f);
+                            blender.transform.Find(droppedItem.name).transform.DOScaleY(1, 4.0f);
+                            blender.transform.Find(droppedItem.name).transform.DOLocalMoveY(0.182f, 4.0f);
                         }
-                        else if(temp.name == "BananaBowl" || temp.name == "MintBowl")
+                        else if(droppedItem.name == "BananaBowl" || droppedItem.name == "MintBowl")
                         {
                             backPos = new Vector3(3.09f, -0.56f, 0);
 
-                            blender.transform.Find(temp.name).transform.DOScaleY(1, 4.0f);
-                            blender.transform.Find(temp.name).transform.DOLocalMoveY(0.182f, 4.0f);
+                            blender.transform.Find(droppedItem.name).transform.DOScaleY(1, 4.0f);
+                            blender.transform.Find(droppedItem.name).transform.DOLocalMoveY(0.182f, 4.0f);
                         }
 
                         // Stops the particles and the pouring loop after 2.5 seconds, before the
                         // 4-second delayed tilt back below.
-                        StartCoroutine(pouringEndEffect(temp));
+                        StartCoroutine(pouringEndEffect(droppedItem));
 
                         // The item is tilted back only after the 4 seconds of filling. It then
                         // jumps to backPos and slides off to x = 11.77, away from the play area.
-                        temp.transform.DORotate(new Vector3(0, 0, 0), 1.0f).SetDelay(4.0f).OnComplete(()=> {
+                        droppedItem.transform.DORotate(new Vector3(0, 0, 0), 1.0f).SetDelay(4.0f).OnComplete(()=> {
 
-                            temp.transform.DOJump(backPos, 1.0f, 1, 1.0f).OnComplete(()=> {
-                                temp.transform.DOMoveX(11.77f, 1.0f).OnComplete(()=> {
+                            droppedItem.transform.DOJump(backPos, 1.0f, 1, 1.0f).OnComplete(()=> {
+                                droppedItem.transform.DOMoveX(11.77f, 1.0f).OnComplete(()=> {
                                     SoundManager.instance.PlayEffect(SoundManager.instance.arrayOfCheerUps[Random.Range(0, SoundManager.instance.arrayOfCheerUps.Length)]);
                                 });
 
@@ -473,7 +473,7 @@ public class Bar_BlendingScene : MonoBehaviour
                     hitPS.Play();
                     SoundManager.instance.PlayEffect(SoundManager.instance.hitPSEffect);
 
-                    GameObject temp = selectedItem;
+                    GameObject droppedItem = selectedItem;
                     selectedItem = null;
                     // Set at once so later moves in the same drag cannot land the cap twice.
                     blenderCapPlaced = true;
@@ -482,7 +482,7 @@ public class Bar_BlendingScene : MonoBehaviour
 
                     // This is a local jump, so toPos is relative to the blender, which is still
                     // the cap's parent here.
-                    temp.transform.DOLocalJump(toPos, 1.0f, 1, 1.0f).OnComplete(() =>
+                    droppedItem.transform.DOLocalJump(toPos, 1.0f, 1, 1.0f).OnComplete(() =>
                     {
                         stop = false;
                         // The on/off button shows only once the cap sits on the blender.
@@ -505,21 +505,21 @@ public class Bar_BlendingScene : MonoBehaviour
                     hitPS.Play();
                     SoundManager.instance.PlayEffect(SoundManager.instance.hitPSEffect);
 
-                    GameObject temp = selectedItem;
+                    GameObject droppedItem = selectedItem;
                     selectedItem = null;
 
                     // The scale is flipped in zero time, so the blender faces the glass on its
                     // left before it tilts 64.84 degrees.
-                    temp.transform.DOScaleX(-1, 0.0f);
+                    droppedItem.transform.DOScaleX(-1, 0.0f);
 
-                    temp.transform.DORotate(new Vector3(0, 0, 64.84f), 1.0f);
-                    temp.transform.DOJump(new Vector3(-0.93f, -0.2f, 0), 1.0f, 1, 1.0f).OnComplete(()=> {
+                    droppedItem.transform.DORotate(new Vector3(0, 0, 64.84f), 1.0f);
+                    droppedItem.transform.DOJump(new Vector3(-0.93f, -0.2f, 0), 1.0f, 1, 1.0f).OnComplete(()=> {
                         // The glass filling in Update starts only after the blender has reached
                         // its pouring pose.
                         glassFillingEffect = true;
                         stop = false;
 
-                        temp.transform.Find("PouringPS").GetComponent<ParticleSystem>().Play();
+                        droppedItem.transform.Find("PouringPS").GetComponent<ParticleSystem>().Play();
                         SoundManager.instance.PlayLoop(pouringSound);
                     });
                 }
@@ -577,15 +577,15 @@ public class Bar_BlendingScene : MonoBehaviour
     }
 
     /// <summary>
-    /// temp must still have a PouringPS child when the wait ends.
+    /// droppedItem must still have a PouringPS child when the wait ends.
     /// </summary>
-    IEnumerator pouringEndEffect(GameObject temp)
+    IEnumerator pouringEndEffect(GameObject droppedItem)
     {
         yield return new WaitForSeconds(2.5f);
 
-        temp.transform.Find("PouringPS").GetComponent<ParticleSystem>().Stop();
+        droppedItem.transform.Find("PouringPS").GetComponent<ParticleSystem>().Stop();
 
-        if (temp.name == "ChocolatePan" || temp.name == "Milk")
+        if (droppedItem.name == "ChocolatePan" || droppedItem.name == "Milk")
         {
             SoundManager.instance.StopLoop(pouringSound);
         }
